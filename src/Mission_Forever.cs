@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityStandardAssets.ImageEffects;
+
+
+
+namespace MelsaVex.VRSystem
+{
+    public class Mission_Forever : GenericMission
+    {
+        
+        protected override void LoadGenericSpecifics()
+        {
+            startingTextOn = false;
+            startingSoundOn = false;
+            endingTextOn = false;
+            endingSoundOn = false;
+            missionPayment = 0;
+            cantBeStarted = false;
+        }
+        
+
+
+        protected override void DoWorkingThings()
+        {
+            Finish();
+        }
+    }
+}
