@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
-using UnityStandardAssets.ImageEffects;
 
 namespace MelsaVex.VRSystem
 {

@@ -1,0 +1,6 @@
+namespace MelsaVex.VRSystem
+{
+    public class DrivableType : ControllableType
+    {
+    }
+}

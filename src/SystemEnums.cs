@@ -1,0 +1,7 @@
+namespace MelsaVex.VRSystem
+{
+    public class SystemEnums
+    {
+        public enum cControllableType { walkableActor, landDrivable, airDrivable }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.CrossPlatformInput;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MelsaVex.VRSystem.Tests
+{
+    public class Scene
+    {
+        public string folder;
+        public HumanType player;
+        public GameObject startMissionButton;
+        StringWriter screen = new StringWriter();
+        int missions = 0;
+
+        public Scene(string folder = null)
+        {
+            EngineLoop.Clear();
+            MissionDiskSaver.Singleton = null;
+            SavegamesHandler.Singleton = null;
+            CrossPlatformInputManager.SetButtonUp("StartMissionButton");
+            this.folder = folder ?? Directory.CreateTempSubdirectory().FullName + "/";
+            Application.persistentDataPath = this.folder;
+            Console.SetOut(screen);
+
+            GameObject handlers = new GameObject("Handlers");
+            MissionHandler missionHandler = handlers.AddComponent<MissionHandler>();
+            missionHandler.missionStartedSound = new GameObject("Mission started").AddComponent<AudioSource>();
+            missionHandler.missionCompletedSound = new GameObject("Mission completed").AddComponent<AudioSource>();
+            missionHandler.getMoneySound = new GameObject("Get money").AddComponent<AudioSource>();
+            NormalInformationHandler information = handlers.AddComponent<NormalInformationHandler>();
+            information.basicInformationText = new GameObject("Basic").AddComponent<Text>();
+            information.specialInformationText = new GameObject("Special").AddComponent<Text>();
+            information.startMissionButton = startMissionButton = new GameObject("Start mission button");
+            GuiHandler gui = handlers.AddComponent<GuiHandler>();
+            gui.textTypeA = new GameObject("A").AddComponent<Text>();
+            gui.textTypeB = new GameObject("B").AddComponent<Text>();
+            TotalHandler totalHandler = handlers.AddComponent<TotalHandler>();
+            player = Human("Player", Vector3.zero);
+            player.gameObject.AddComponent<Collider>();
+            totalHandler.MainActor = player;
+        }
+
+        public HumanType Human(string name, Vector3 position)
+        {
+            HumanType human = new GameObject(name).AddComponent<HumanType>();
+            human.transform.position = position;
+            return human;
+        }
+
+        public T Mission<T>(string name) where T : GenericMission, new()
+        {
+            GameObject gameObject = new GameObject(name);
+            gameObject.AddComponent<SpecialInformation>().information = name + " information";
+            T mission = gameObject.AddComponent<T>();
+            mission.index = missions++;
+            mission.missionEnabled = true;
+            return mission;
+        }
+
+        public void Play(float seconds)
+        {
+            for (int frame = 0; frame < Math.Round(seconds * 10); frame++)
+                EngineLoop.PlayFrame(0.1f);
+        }
+
+        public void StartMission(GenericMission mission)
+        {
+            mission.gameObject.SendMessage("OnTriggerStay", player.GetComponent<Collider>());
+            Play(0.1f);
+            CrossPlatformInputManager.SetButtonDown("StartMissionButton");
+            Play(0.2f);
+            CrossPlatformInputManager.SetButtonUp("StartMissionButton");
+        }
+
+        public string Shown()
+        {
+            string shown = screen.ToString();
+            screen.GetStringBuilder().Clear();
+            return shown;
+        }
+    }
+}
