@@ -10,7 +10,7 @@ namespace MelsaVex.VRSystem
         public bool missionEnabled = false;
         public int missionPayment = 500;
         public bool showAdsOnEnd = false;
-        protected GenericMission linkedMission = null;
+        public GenericMission linkedMission = null;
         enum cState {inactive,initialising,working,finishing,paying,done}
         cState state = cState.inactive;
 

@@ -22,6 +22,8 @@ namespace MelsaVex.VRSystem
         public void Kill()
         {
             Alive = false;
+            if (!killer)
+                SavegamesHandler.Singleton.parameters.killedPeople++;
         }
     }
 }

@@ -27,10 +27,11 @@ namespace MelsaVex.VRSystem
             switch(ownState)
             {
                 case cOwnState.saveactualKilledPeople:
+                    totalPeopleTarget = SavegamesHandler.Singleton.parameters.killedPeople + peopleTarget;
                     ownState = cOwnState.killingPeople;
                     break;
                 case cOwnState.killingPeople:
-                    float missingPeople = totalPeopleTarget;
+                    float missingPeople = totalPeopleTarget - SavegamesHandler.Singleton.parameters.killedPeople;
                     if (missingPeople <= 0) missingPeople=0;
                     
                     if (missingPeople > 0)

@@ -18,6 +18,7 @@ namespace MelsaVex.VRSystem
         protected override void LoadGenericSpecifics()
         {
             contactOrMoneyObject.gameObject.SetActive(false);
+            contactOrMoneyObject.AddComponent<ContactTrigger>().mission = this;
         }
 
         public override void ContactTriggerReached()

@@ -9,6 +9,7 @@ namespace MelsaVex.VRSystem
         public class Parameters
         {
             public int playerMoney = 0;
+            public int killedPeople = 0;
         }
 
         public static SavegamesHandler Singleton = null;
@@ -36,13 +37,14 @@ namespace MelsaVex.VRSystem
                         readedLines[result1[0]] = int.Parse(result1[1]);
                 }
             readedLines.TryGetValue("playerMoney", out parameters.playerMoney);
+            readedLines.TryGetValue("killedPeople", out parameters.killedPeople);
         }
 
         public void SaveConfig()
         {
             try
             {
-                System.IO.File.WriteAllText(GetConfigFilePath(), "playerMoney = " + parameters.playerMoney + "\n");
+                System.IO.File.WriteAllText(GetConfigFilePath(), "playerMoney = " + parameters.playerMoney + "\nkilledPeople = " + parameters.killedPeople + "\n");
             }
             catch (Exception e)
             {
