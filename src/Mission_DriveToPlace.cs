@@ -73,6 +73,7 @@ namespace MelsaVex.VRSystem
                             actorPlanarPosition.y = 0;
                             float distanceToIt = Vector3.Distance(draggingPointPlanarPosition, actorPlanarPosition);
                             NormalInformationHandler.Singleton.ShowBasicInformation((int)distanceToIt + " yards left", 1);
+                            counterDriving += Time.deltaTime;
 
                             if (distanceToIt < 9)
                             {

@@ -51,6 +51,19 @@ namespace MelsaVex.VRSystem.Tests
             return human;
         }
 
+        public DrivableType Vehicle(string name, SystemEnums.cControllableType controllableType, Vector3 position)
+        {
+            DrivableType vehicle = new GameObject(name).AddComponent<DrivableType>();
+            vehicle.controllableType = controllableType;
+            vehicle.transform.position = position;
+            return vehicle;
+        }
+
+        public void GetIn(ControllableType actor)
+        {
+            TotalHandler.Singleton.MainActor = actor;
+        }
+
         public T Mission<T>(string name) where T : GenericMission, new()
         {
             GameObject gameObject = new GameObject(name);
