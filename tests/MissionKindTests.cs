@@ -9,7 +9,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void MetSomeoneIsFinishedWhenThePlayerEntersTheContactsTrigger()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_MetSomeone mission = scene.Mission<Mission_MetSomeone>("Meet");
             mission.contactOrMoneyObject = scene.Human("Contact", new Vector3(50, 0, 0)).gameObject;
             scene.Play(0.1f);
@@ -27,7 +27,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void KillNormalPeopleCountsPedestriansKilledAfterTheStartThenStartsItsLinkedForeverMission()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_KillNormalPeople mission = scene.Mission<Mission_KillNormalPeople>("Kill pedestrians");
             mission.peopleTarget = 2;
             Mission_Forever forever = scene.Mission<Mission_Forever>("Forever");

@@ -9,7 +9,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void MissionStartsAtItsTriggerAndNoSecondOneWhileItWorks()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_Drive mission = scene.Mission<Mission_Drive>("Drive");
             Mission_GetCash other = scene.Mission<Mission_GetCash>("Cash");
             mission.gameObject.SendMessage("OnTriggerStay", scene.player.GetComponent<Collider>());
@@ -34,14 +34,14 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void MissionNotEnabledShowsNoButtonAndMissionDoneDoesNotStart()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_Drive notEnabled = scene.Mission<Mission_Drive>("Not enabled");
             notEnabled.missionEnabled = false;
             notEnabled.gameObject.SendMessage("OnTriggerStay", scene.player.GetComponent<Collider>());
             scene.Play(0.1f);
             Assert.False(scene.startMissionButton.activeSelf);
 
-            scene = new Scene();
+            scene = new TestScene();
             MissionDiskSaver.Singleton.listOfMissionsToBeDone[0] = 0;
             scene.StartMission(scene.Mission<Mission_Drive>("Done"));
             Assert.DoesNotContain("Mission starting", scene.Shown());
@@ -50,7 +50,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void MissionFailsThenIsFinishedPaidAndRecordedDone()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_MetSomeone mission = scene.Mission<Mission_MetSomeone>("Meet");
             mission.contactOrMoneyObject = scene.Human("Contact", new Vector3(20, 0, 0)).gameObject;
             scene.StartMission(mission);
@@ -82,7 +82,7 @@ namespace MelsaVex.VRSystem.Tests
             string folder = Directory.CreateTempSubdirectory().FullName + "/";
             File.WriteAllText(folder + "_Missions.dat", "Mission_2 = 0\n");
             File.WriteAllText(folder + "_Savegames.dat", "playerMoney = 700\n");
-            new Scene(folder);
+            new TestScene(folder);
             Assert.Equal(new[] { 1, 0, 1 }, MissionDiskSaver.Singleton.listOfMissionsToBeDone.GetRange(0, 3));
             Assert.Equal(SystemDefines.MAX_MISSIONS, File.ReadAllLines(folder + "_Missions.dat").Length);
             Assert.Equal(700, SavegamesHandler.Singleton.parameters.playerMoney);

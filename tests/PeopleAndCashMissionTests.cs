@@ -6,7 +6,7 @@ namespace MelsaVex.VRSystem.Tests
 {
     public class PeopleAndCashMissionTests
     {
-        Mission_KillSomeone KillSomeone(Scene scene)
+        Mission_KillSomeone KillSomeone(TestScene scene)
         {
             Mission_KillSomeone mission = scene.Mission<Mission_KillSomeone>("Kill someone");
             mission.enemyList.Add(scene.Human("Enemy 1", new Vector3(5, 0, 0)));
@@ -19,7 +19,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void KillSomeoneCountsTheEnemiesLeftThenHidesThemAndIsFinished()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_KillSomeone mission = KillSomeone(scene);
             HumanType enemy = mission.enemyList[0];
             Assert.False(enemy.gameObject.activeSelf || mission.crowdList[0].gameObject.activeSelf);
@@ -46,7 +46,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void KillSomeoneFailsWhenACrowdMemberIsKilled()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_KillSomeone mission = KillSomeone(scene);
             scene.StartMission(mission);
             scene.Play(0.2f);
@@ -60,7 +60,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void GetCashCountsTheMoneyLeftAndHintsAtVideosThenIsFinished()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_GetCash mission = scene.Mission<Mission_GetCash>("Get cash");
             mission.cashTarget = 1000;
             SavegamesHandler.Singleton.parameters.playerMoney = 300;

@@ -9,7 +9,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void DriveCountsTheSecondsInACarThenIsFinished()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_Drive mission = scene.Mission<Mission_Drive>("Drive");
             mission.weCanUseACar = true;
             mission.timeDrivingBeforeFinishing = 3;
@@ -32,7 +32,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void DriveToPlaceShowsThePlaceAndTheYardsLeftThenIsFinishedWithin9()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_DriveToPlace mission = scene.Mission<Mission_DriveToPlace>("Drive to place");
             mission.weCanUseACar = true;
             mission.placeToGo = new GameObject("Place").transform;
@@ -58,7 +58,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void LeavingTheVehicleTooSoonFailsDriveAndDriveToPlace()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_Drive drive = scene.Mission<Mission_Drive>("Drive");
             drive.weCanUseACar = true;
             Mission_DriveToPlace driveToPlace = scene.Mission<Mission_DriveToPlace>("Drive to place");
@@ -84,7 +84,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void CarryThingsTakesTheVehicleFromItsBaseToThePlaceThenThePlayerLeavesIt()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_CarryThings mission = scene.Mission<Mission_CarryThings>("Carry things");
             DrivableType van = mission.vehicleToStole = scene.Vehicle("Van", cControllableType.landDrivable, new Vector3(0, 0, 10));
             mission.PlaceToPutCarriedThings = new GameObject("Place");
@@ -111,7 +111,7 @@ namespace MelsaVex.VRSystem.Tests
         [Fact]
         public void CarryThingsInAnotherVehicleOrOnFootAsksForTheVehicle()
         {
-            Scene scene = new Scene();
+            TestScene scene = new TestScene();
             Mission_CarryThings mission = scene.Mission<Mission_CarryThings>("Carry things");
             mission.vehicleToStole = scene.Vehicle("Van", cControllableType.landDrivable, Vector3.zero);
             mission.PlaceToPutCarriedThings = new GameObject("Place");

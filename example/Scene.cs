@@ -1,30 +1,23 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
-namespace MelsaVex.VRSystem.Tests
+namespace MelsaVex.VRSystem.Example
 {
     public class Scene
     {
         public string folder;
         public HumanType player;
         public GameObject startMissionButton;
-        StringWriter screen = new StringWriter();
         int missions = 0;
 
-        public Scene(string folder = null)
+        public Scene(string folder)
         {
             EngineLoop.Clear();
             MissionDiskSaver.Singleton = null;
             SavegamesHandler.Singleton = null;
-            CrossPlatformInputManager.SetButtonUp("StartMissionButton");
-            this.folder = folder ?? Directory.CreateTempSubdirectory().FullName + "/";
-            Application.persistentDataPath = this.folder;
-            Console.SetOut(screen);
+            Application.persistentDataPath = this.folder = folder;
 
             GameObject handlers = new GameObject("Handlers");
             MissionHandler missionHandler = handlers.AddComponent<MissionHandler>();
@@ -61,6 +54,8 @@ namespace MelsaVex.VRSystem.Tests
 
         public void GetIn(ControllableType actor)
         {
+            Console.WriteLine(actor == player ? "> The player gets out" : "> The player gets in " + actor.gameObject.name);
+            player.transform.position = TotalHandler.Singleton.MainActor.transform.position;
             TotalHandler.Singleton.MainActor = actor;
         }
 
@@ -82,18 +77,15 @@ namespace MelsaVex.VRSystem.Tests
 
         public void StartMission(GenericMission mission)
         {
+            Console.WriteLine("> The player stands in the trigger of " + mission.gameObject.name);
             mission.gameObject.SendMessage("OnTriggerStay", player.GetComponent<Collider>());
             Play(0.1f);
+            if (!startMissionButton.activeSelf)
+                return;
+            Console.WriteLine("> The player presses StartMissionButton");
             CrossPlatformInputManager.SetButtonDown("StartMissionButton");
             Play(0.2f);
             CrossPlatformInputManager.SetButtonUp("StartMissionButton");
-        }
-
-        public string Shown()
-        {
-            string shown = screen.ToString();
-            screen.GetStringBuilder().Clear();
-            return shown;
         }
     }
 }
