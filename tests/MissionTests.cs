@@ -81,11 +81,12 @@ namespace MelsaVex.VRSystem.Tests
         {
             string folder = Directory.CreateTempSubdirectory().FullName + "/";
             File.WriteAllText(folder + "_Missions.dat", "Mission_2 = 0\n");
-            File.WriteAllText(folder + "_Savegames.dat", "playerMoney = 700\n");
+            File.WriteAllText(folder + "_Savegames.dat", "playerMoney = 700\nkilledPeople = 4\n");
             new TestScene(folder);
             Assert.Equal(new[] { 1, 0, 1 }, MissionDiskSaver.Singleton.listOfMissionsToBeDone.GetRange(0, 3));
             Assert.Equal(SystemDefines.MAX_MISSIONS, File.ReadAllLines(folder + "_Missions.dat").Length);
             Assert.Equal(700, SavegamesHandler.Singleton.parameters.playerMoney);
+            Assert.Equal(4, SavegamesHandler.Singleton.parameters.killedPeople);
 
             MissionDiskSaver.Singleton.RestartMissions();
             Assert.All(File.ReadAllLines(folder + "_Missions.dat"), line => Assert.EndsWith(" = 1", line));
