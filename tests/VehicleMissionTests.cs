@@ -6,6 +6,16 @@ namespace MelsaVex.VRSystem.Tests
 {
     public class VehicleMissionTests
     {
+        Mission_DriveToPlace DriveToPlace(TestScene scene)
+        {
+            Mission_DriveToPlace mission = scene.Mission<Mission_DriveToPlace>("Drive to place");
+            mission.weCanUseACar = true;
+            mission.placeToGo = new GameObject("Place").transform;
+            mission.placeToGo.gameObject.AddComponent<MapMarker>();
+            mission.placeToGo.position = new Vector3(100, 0, 0);
+            return mission;
+        }
+
         [Fact]
         public void DriveCountsTheSecondsInACarThenIsFinished()
         {
@@ -33,11 +43,8 @@ namespace MelsaVex.VRSystem.Tests
         public void DriveToPlaceShowsThePlaceAndTheYardsLeftThenIsFinishedWithin9()
         {
             TestScene scene = new TestScene();
-            Mission_DriveToPlace mission = scene.Mission<Mission_DriveToPlace>("Drive to place");
-            mission.weCanUseACar = true;
-            mission.placeToGo = new GameObject("Place").transform;
-            MapMarker marker = mission.placeToGo.gameObject.AddComponent<MapMarker>();
-            mission.placeToGo.position = new Vector3(100, 0, 0);
+            Mission_DriveToPlace mission = DriveToPlace(scene);
+            MapMarker marker = mission.placeToGo.GetComponent<MapMarker>();
             scene.StartMission(mission);
             scene.Play(0.2f);
             Assert.Contains("[Basic] Take a car", scene.Shown());
@@ -61,11 +68,7 @@ namespace MelsaVex.VRSystem.Tests
             TestScene scene = new TestScene();
             Mission_Drive drive = scene.Mission<Mission_Drive>("Drive");
             drive.weCanUseACar = true;
-            Mission_DriveToPlace driveToPlace = scene.Mission<Mission_DriveToPlace>("Drive to place");
-            driveToPlace.weCanUseACar = true;
-            driveToPlace.placeToGo = new GameObject("Place").transform;
-            driveToPlace.placeToGo.gameObject.AddComponent<MapMarker>();
-            driveToPlace.placeToGo.position = new Vector3(100, 0, 0);
+            Mission_DriveToPlace driveToPlace = DriveToPlace(scene);
             DrivableType car = scene.Vehicle("Car", cControllableType.landDrivable, Vector3.zero);
             foreach (GenericMission mission in new GenericMission[] { drive, driveToPlace })
             {
