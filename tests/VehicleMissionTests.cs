@@ -16,6 +16,15 @@ namespace MelsaVex.VRSystem.Tests
             return mission;
         }
 
+        Mission_CarryThings CarryThings(TestScene scene)
+        {
+            Mission_CarryThings mission = scene.Mission<Mission_CarryThings>("Carry things");
+            mission.vehicleToStole = scene.Vehicle("Van", cControllableType.landDrivable, new Vector3(0, 0, 10));
+            mission.PlaceToPutCarriedThings = new GameObject("Place");
+            mission.PlaceToPutCarriedThings.transform.position = new Vector3(0, 0, 60);
+            return mission;
+        }
+
         [Fact]
         public void DriveCountsTheSecondsInACarThenIsFinished()
         {
@@ -88,10 +97,8 @@ namespace MelsaVex.VRSystem.Tests
         public void CarryThingsTakesTheVehicleFromItsBaseToThePlaceThenThePlayerLeavesIt()
         {
             TestScene scene = new TestScene();
-            Mission_CarryThings mission = scene.Mission<Mission_CarryThings>("Carry things");
-            DrivableType van = mission.vehicleToStole = scene.Vehicle("Van", cControllableType.landDrivable, new Vector3(0, 0, 10));
-            mission.PlaceToPutCarriedThings = new GameObject("Place");
-            mission.PlaceToPutCarriedThings.transform.position = new Vector3(0, 0, 60);
+            Mission_CarryThings mission = CarryThings(scene);
+            DrivableType van = mission.vehicleToStole;
             scene.Play(0.1f);
             van.transform.position = new Vector3(30, 0, 30);
             scene.StartMission(mission);
@@ -115,9 +122,7 @@ namespace MelsaVex.VRSystem.Tests
         public void CarryThingsInAnotherVehicleOrOnFootAsksForTheVehicle()
         {
             TestScene scene = new TestScene();
-            Mission_CarryThings mission = scene.Mission<Mission_CarryThings>("Carry things");
-            mission.vehicleToStole = scene.Vehicle("Van", cControllableType.landDrivable, Vector3.zero);
-            mission.PlaceToPutCarriedThings = new GameObject("Place");
+            Mission_CarryThings mission = CarryThings(scene);
             scene.StartMission(mission);
             scene.Play(0.2f);
             Assert.Contains("[A] FIND THE VEHICLE!", scene.Shown());
