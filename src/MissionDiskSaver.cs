@@ -127,7 +127,7 @@ namespace MelsaVex.VRSystem
             string fileWithPath;
             string pathToIni = Application.dataPath + "/SaveGames/Missions/";
             fileWithPath = pathToIni + configFileName;
-            fileWithPath = Application.persistentDataPath + configFileName;
+            fileWithPath = Application.persistentDataPath + "/" + configFileName;
             CreateFileIfNotExists(fileWithPath);
             return fileWithPath;
 

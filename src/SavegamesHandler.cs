@@ -63,7 +63,7 @@ namespace MelsaVex.VRSystem
 
         string GetConfigFilePath()
         {
-            return Application.persistentDataPath + configFileName;
+            return Application.persistentDataPath + "/" + configFileName;
         }
     }
 }

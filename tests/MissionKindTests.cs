@@ -46,7 +46,7 @@ namespace MelsaVex.VRSystem.Tests
             scene.Human("Last pedestrian", Vector3.zero).Kill();
             scene.Play(4.5f);
             Assert.Contains("You win 500$", scene.Shown());
-            Assert.Contains("killedPeople = 3", File.ReadAllText(scene.folder + "_Savegames.dat"));
+            Assert.Contains("killedPeople = 3", File.ReadAllText(scene.folder + "/_Savegames.dat"));
 
             scene.Play(4.5f);
             Assert.Equal("", scene.Shown());

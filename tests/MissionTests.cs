@@ -71,25 +71,25 @@ namespace MelsaVex.VRSystem.Tests
             scene.Play(2);
             Assert.Contains("(sound) Get money\n[Basic] You win 500$", scene.Shown());
             Assert.Equal(500, SavegamesHandler.Singleton.parameters.playerMoney);
-            Assert.Equal("Mission_1 = 0", File.ReadAllLines(scene.folder + "_Missions.dat")[0]);
-            Assert.Equal("playerMoney = 500", File.ReadAllLines(scene.folder + "_Savegames.dat")[0]);
+            Assert.Equal("Mission_1 = 0", File.ReadAllLines(scene.folder + "/_Missions.dat")[0]);
+            Assert.Equal("playerMoney = 500", File.ReadAllLines(scene.folder + "/_Savegames.dat")[0]);
             Assert.False(mission.GetToDoMission() || mission.VisibleInMap || mission.GetWeAreInsideAMission());
         }
 
         [Fact]
         public void ProgressAndMoneyAreKeptBetweenRuns()
         {
-            string folder = Directory.CreateTempSubdirectory().FullName + "/";
-            File.WriteAllText(folder + "_Missions.dat", "Mission_2 = 0\n");
-            File.WriteAllText(folder + "_Savegames.dat", "playerMoney = 700\nkilledPeople = 4\n");
+            string folder = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(folder + "/_Missions.dat", "Mission_2 = 0\n");
+            File.WriteAllText(folder + "/_Savegames.dat", "playerMoney = 700\nkilledPeople = 4\n");
             new TestScene(folder);
             Assert.Equal(new[] { 1, 0, 1 }, MissionDiskSaver.Singleton.listOfMissionsToBeDone.GetRange(0, 3));
-            Assert.Equal(SystemDefines.MAX_MISSIONS, File.ReadAllLines(folder + "_Missions.dat").Length);
+            Assert.Equal(SystemDefines.MAX_MISSIONS, File.ReadAllLines(folder + "/_Missions.dat").Length);
             Assert.Equal(700, SavegamesHandler.Singleton.parameters.playerMoney);
             Assert.Equal(4, SavegamesHandler.Singleton.parameters.killedPeople);
 
             MissionDiskSaver.Singleton.RestartMissions();
-            Assert.All(File.ReadAllLines(folder + "_Missions.dat"), line => Assert.EndsWith(" = 1", line));
+            Assert.All(File.ReadAllLines(folder + "/_Missions.dat"), line => Assert.EndsWith(" = 1", line));
         }
     }
 }

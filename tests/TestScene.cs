@@ -9,7 +9,7 @@ namespace MelsaVex.VRSystem.Tests
     {
         StringWriter screen = new StringWriter();
 
-        public TestScene(string folder = null) : base(folder ?? Directory.CreateTempSubdirectory().FullName + "/")
+        public TestScene(string folder = null) : base(folder ?? Directory.CreateTempSubdirectory().FullName)
         {
             Console.SetOut(screen);
         }
