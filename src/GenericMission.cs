@@ -29,6 +29,8 @@ namespace MelsaVex.VRSystem
 
         float counterFinishingAndPaying = 2.0f;
 
+        float counterInsideTrigger = 0;
+
         // Use this for initialization
         void Start()
         {
@@ -61,6 +63,7 @@ namespace MelsaVex.VRSystem
         {
             if (missionEnabled)
             {
+                counterInsideTrigger = 1.0f;
                 if (NormalInformationHandler.Singleton)
 
                     if (state == cState.inactive)
@@ -144,7 +147,8 @@ namespace MelsaVex.VRSystem
         void Update()
         {
             HandleDebug();
-            if (CrossPlatformInputManager.GetButton("StartMissionButton"))
+            counterInsideTrigger -= Time.deltaTime;
+            if (counterInsideTrigger > 0 && CrossPlatformInputManager.GetButton("StartMissionButton"))
             {
                 InitialiseMissionWhenItsPossible(false);
 

@@ -1,5 +1,6 @@
 using System.IO;
 using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
 namespace MelsaVex.VRSystem.Tests
@@ -37,9 +38,14 @@ namespace MelsaVex.VRSystem.Tests
             TestScene scene = new TestScene();
             Mission_Drive notEnabled = scene.Mission<Mission_Drive>("Not enabled");
             notEnabled.missionEnabled = false;
+            Mission_Drive far = scene.Mission<Mission_Drive>("Far");
             notEnabled.gameObject.SendMessage("OnTriggerStay", scene.player.GetComponent<Collider>());
             scene.Play(0.1f);
             Assert.False(scene.startMissionButton.activeSelf);
+            CrossPlatformInputManager.SetButtonDown("StartMissionButton");
+            scene.Play(0.2f);
+            CrossPlatformInputManager.SetButtonUp("StartMissionButton");
+            Assert.True(notEnabled.GetToDoMission() && far.GetToDoMission());
 
             scene = new TestScene();
             MissionDiskSaver.Singleton.listOfMissionsToBeDone[0] = 0;
