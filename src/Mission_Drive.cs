@@ -69,7 +69,6 @@ namespace MelsaVex.VRSystem
                                 NormalInformationHandler.Singleton.ShowBasicInformation("This is not a plane", 1);
                             if (weCanUseAnHelicopter)
                                 NormalInformationHandler.Singleton.ShowBasicInformation("This is not an helicopter", 1);
-                            counterDriving += Time.deltaTime;
                         }
                     }
                     else

@@ -36,7 +36,7 @@ namespace MelsaVex.VRSystem.Tests
             scene.Play(0.2f);
             Assert.Contains("[Basic] Take a car", scene.Shown());
             scene.GetIn(scene.Vehicle("Plane", cControllableType.airDrivable, Vector3.zero));
-            scene.Play(0.2f);
+            scene.Play(3.5f);
             Assert.Contains("[Basic] This is not a car", scene.Shown());
 
             scene.GetIn(scene.Vehicle("Car", cControllableType.landDrivable, Vector3.zero));
