@@ -27,6 +27,7 @@ namespace MelsaVex.VRSystem
         public override void Reset()
         {
             counterBeforeRealFinish = 0;
+            counterDriving = 0;
             placeToGo.gameObject.SetActive(false);
             (placeToGo.GetComponent<MapMarker>()).isActive = false;
             ownState = cOwnState.driving;

@@ -64,6 +64,13 @@ namespace MelsaVex.VRSystem.Tests
             scene.Play(0.2f);
             Assert.Contains("[Basic] 100 yards left", scene.Shown());
             Assert.True(mission.placeToGo.gameObject.activeSelf && marker.isActive);
+            scene.Play(1.5f);
+            mission.Fail();
+            scene.GetIn(scene.player);
+            scene.StartMission(mission);
+            scene.Play(0.2f);
+            Assert.Contains("[Basic] Take a car", scene.Shown());
+            scene.GetIn(car);
             car.transform.position = new Vector3(92, 0, 0);
             scene.Play(0.2f);
             Assert.False(mission.placeToGo.gameObject.activeSelf || marker.isActive);
