@@ -80,8 +80,12 @@ namespace MelsaVex.VRSystem.Example
             Console.WriteLine("> The player stands in the trigger of " + mission.gameObject.name);
             mission.gameObject.SendMessage("OnTriggerStay", player.GetComponent<Collider>());
             Play(0.1f);
-            if (!startMissionButton.activeSelf)
-                return;
+            if (startMissionButton.activeSelf)
+                PressStartMissionButton();
+        }
+
+        public void PressStartMissionButton()
+        {
             Console.WriteLine("> The player presses StartMissionButton");
             CrossPlatformInputManager.SetButtonDown("StartMissionButton");
             Play(0.2f);

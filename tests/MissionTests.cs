@@ -1,6 +1,5 @@
 using System.IO;
 using UnityEngine;
-using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
 namespace MelsaVex.VRSystem.Tests
@@ -42,9 +41,7 @@ namespace MelsaVex.VRSystem.Tests
             notEnabled.gameObject.SendMessage("OnTriggerStay", scene.player.GetComponent<Collider>());
             scene.Play(0.1f);
             Assert.False(scene.startMissionButton.activeSelf);
-            CrossPlatformInputManager.SetButtonDown("StartMissionButton");
-            scene.Play(0.2f);
-            CrossPlatformInputManager.SetButtonUp("StartMissionButton");
+            scene.PressStartMissionButton();
             Assert.True(notEnabled.GetToDoMission() && far.GetToDoMission());
 
             scene = new TestScene();
