@@ -10,7 +10,7 @@ namespace MelsaVex.VRSystem
         public static MissionDiskSaver Singleton = null;
 
         //***************_Parameters*********************
-        Dictionary<string, int> readedLineDups = new Dictionary<string, int>();
+        Dictionary<string, int> readedLines = new Dictionary<string, int>();
         string configFileName;
 
         public List<int> listOfMissionsToBeDone = new List<int>();
@@ -56,7 +56,7 @@ namespace MelsaVex.VRSystem
 
                     if (result1.Length == 2)
                     {
-                        readedLineDups.Add(result1[0], int.Parse(result1[1]));
+                        readedLines.Add(result1[0], int.Parse(result1[1]));
                     }
 
 
@@ -68,7 +68,7 @@ namespace MelsaVex.VRSystem
             for (int a = 0; a < SystemDefines.MAX_MISSIONS; a++)
             {
                 int valueOfDictionary = 1;
-                if (!readedLineDups.TryGetValue("Mission_" + (a+1).ToString(), out valueOfDictionary))
+                if (!readedLines.TryGetValue("Mission_" + (a+1).ToString(), out valueOfDictionary))
                 {
                     valueOfDictionary = 1;
                 }
