@@ -19,7 +19,7 @@ namespace MelsaVex.VRSystem
         protected bool endingTextOn = true;
         protected bool endingSoundOn = true;
 
-        protected bool cantBeStarted = true;
+        protected bool canBeStarted = true;
 
         bool rendererEnabledAtStarting = false;
 
@@ -67,7 +67,7 @@ namespace MelsaVex.VRSystem
                 if (NormalInformationHandler.Singleton)
 
                     if (state == cState.inactive)
-                        if (cantBeStarted)
+                        if (canBeStarted)
                         {
                             NormalInformationHandler.Singleton.ShowStartMissionButton(1.0f);
 

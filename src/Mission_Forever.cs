@@ -14,7 +14,7 @@ namespace MelsaVex.VRSystem
             endingTextOn = false;
             endingSoundOn = false;
             missionPayment = 0;
-            cantBeStarted = false;
+            canBeStarted = false;
         }
         
 
