@@ -219,7 +219,7 @@ namespace MelsaVex.VRSystem
                         {
                             if (missionPayment > 0)
                             {
-                                MissionHandler.Singleton.PlayGetMoneySoundSound();
+                                MissionHandler.Singleton.PlayGetMoneySound();
 
 
                                 NormalInformationHandler.Singleton.ShowBasicInformation("You win " + missionPayment + "$", 4);

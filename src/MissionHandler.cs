@@ -38,7 +38,7 @@ namespace MelsaVex.VRSystem
             missionCompletedSound.Play();
         }
 
-        public void PlayGetMoneySoundSound()
+        public void PlayGetMoneySound()
         {
             getMoneySound.Play();
         }
