@@ -49,11 +49,11 @@ namespace MelsaVex.VRSystem
                     break;
                 case cOwnState.driveVehicleFar:
 
-                    Vector3 draggingPointPlanarPosition = PlaceToPutCarriedThings.transform.position;
-                    draggingPointPlanarPosition.y = 0;
+                    Vector3 placePlanarPosition = PlaceToPutCarriedThings.transform.position;
+                    placePlanarPosition.y = 0;
                     Vector3 actorPlanarPosition = TotalHandler.Singleton.MainActor.transform.position;
                     actorPlanarPosition.y = 0;
-                    float distanceToIt = Vector3.Distance(draggingPointPlanarPosition, actorPlanarPosition);
+                    float distanceToIt = Vector3.Distance(placePlanarPosition, actorPlanarPosition);
                     if (TotalHandler.Singleton.MainActor.gameObject == vehicleToStole.gameObject)
                     {
                         PlaceToPutCarriedThings.SetActive(true);

@@ -68,11 +68,11 @@ namespace MelsaVex.VRSystem
 
                         if (acceptAnyKindOfWheelVehicle)
                         {
-                            Vector3 draggingPointPlanarPosition = placeToGo.transform.position;
-                            draggingPointPlanarPosition.y = 0;
+                            Vector3 placePlanarPosition = placeToGo.transform.position;
+                            placePlanarPosition.y = 0;
                             Vector3 actorPlanarPosition = TotalHandler.Singleton.MainActor.transform.position;
                             actorPlanarPosition.y = 0;
-                            float distanceToIt = Vector3.Distance(draggingPointPlanarPosition, actorPlanarPosition);
+                            float distanceToIt = Vector3.Distance(placePlanarPosition, actorPlanarPosition);
                             NormalInformationHandler.Singleton.ShowBasicInformation((int)distanceToIt + " yards left", 1);
                             counterDriving += Time.deltaTime;
 
