@@ -40,8 +40,6 @@ namespace MelsaVex.VRSystem
         {
             System.IO.StreamReader sr = new System.IO.StreamReader(GetConfigFilePath());
 
-            List<string> levelNames = new List<string>();
-
             string currentLine = sr.ReadLine();
 
             string[] stringSeparatorsLeft = new string[] { " = " };
@@ -125,8 +123,6 @@ namespace MelsaVex.VRSystem
         string GetConfigFilePath()
         {
             string fileWithPath;
-            string pathToIni = Application.dataPath + "/SaveGames/Missions/";
-            fileWithPath = pathToIni + configFileName;
             fileWithPath = Application.persistentDataPath + "/" + configFileName;
             CreateFileIfNotExists(fileWithPath);
             return fileWithPath;
