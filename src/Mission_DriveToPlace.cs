@@ -22,14 +22,14 @@ namespace MelsaVex.VRSystem
         public float timeDrivingBeforeFinishing = 60;
         protected override void LoadGenericSpecifics()
         {
-            (placeToGo.GetComponent<MapMarker>()).isActive = false;
+            placeToGo.GetComponent<MapMarker>().isActive = false;
         }
         public override void Reset()
         {
             counterBeforeRealFinish = 0;
             counterDriving = 0;
             placeToGo.gameObject.SetActive(false);
-            (placeToGo.GetComponent<MapMarker>()).isActive = false;
+            placeToGo.GetComponent<MapMarker>().isActive = false;
             ownState = cOwnState.driving;
         }
 
@@ -64,7 +64,7 @@ namespace MelsaVex.VRSystem
                         }
 
                         placeToGo.gameObject.SetActive(acceptAnyKindOfWheelVehicle);
-                        (placeToGo.GetComponent<MapMarker>()).isActive = acceptAnyKindOfWheelVehicle;
+                        placeToGo.GetComponent<MapMarker>().isActive = acceptAnyKindOfWheelVehicle;
 
                         if (acceptAnyKindOfWheelVehicle)
                         {
@@ -79,7 +79,7 @@ namespace MelsaVex.VRSystem
                             if (distanceToIt < 9)
                             {
                                 placeToGo.gameObject.SetActive(false);
-                                (placeToGo.GetComponent<MapMarker>()).isActive = false;
+                                placeToGo.GetComponent<MapMarker>().isActive = false;
 
 
                                 Finish();
@@ -105,7 +105,7 @@ namespace MelsaVex.VRSystem
                             NormalInformationHandler.Singleton.ShowBasicInformation("You need to drive more time", 2);
 
                             placeToGo.gameObject.SetActive(false);
-                            (placeToGo.GetComponent<MapMarker>()).isActive = false;
+                            placeToGo.GetComponent<MapMarker>().isActive = false;
                             Fail();
                         }
                         else
@@ -115,7 +115,7 @@ namespace MelsaVex.VRSystem
                     break;
                 case cOwnState.finishing:
                     placeToGo.gameObject.SetActive(false);
-                    (placeToGo.GetComponent<MapMarker>()).isActive = false;
+                    placeToGo.GetComponent<MapMarker>().isActive = false;
                     if (counterBeforeRealFinish <= 0)
                     {
                        

@@ -53,7 +53,7 @@ namespace MelsaVex.VRSystem
                     else
                     {
                         
-                        GuiHandler.Singleton.ShowTextTypeA("YOU HAVE " + (int)(counterFinding) + " SECONDS LEFT!", 1);
+                        GuiHandler.Singleton.ShowTextTypeA("YOU HAVE " + (int)counterFinding + " SECONDS LEFT!", 1);
                         float distanceToTarget = Vector3.Distance(contactOrMoneyObject.transform.position, TotalHandler.Singleton.MainActor.transform.position); 
                         if(distanceToTarget<6)
                         {
